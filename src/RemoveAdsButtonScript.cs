@@ -1,0 +1,101 @@
+using UnityEngine;
+
+/// <summary>
+/// Remove-ads button. It exposes a one-frame tapped flag for other code to read.
+/// </summary>
+public class RemoveAdsButtonScript : MonoBehaviour {
+
+	public float scaleSpeed;
+	public float maxSize;
+	public float minSize;
+	public float defaultYPos;
+
+	private bool gettingSmaller;
+	private bool gettingBigger;
+	public bool tapped;
+	private bool up;
+	private bool over;
+	public int frameOnUp;
+
+	void Start () {
+		
+		defaultYPos = transform.position.y;
+		gettingSmaller = false;
+		gettingBigger = false;
+		tapped = false;
+		up = false;
+		over = false;
+		// -2 makes frameOnUp + 1 equal -1, which no frame count matches, so no tap fires before
+		// the first release.
+		frameOnUp = -2;
+	}
+	
+	// Update is called once per frame
+
+	void Update () {
+
+		//float effect
+
+		float amp = 1f; //amplitude/speed
+		float yMax = 0.1f; //amount of bobbing
+		float xOffset = 1.5f;
+		float ampR = 1f;
+		float zMax = 3f; //amount of rotation
+		float rotOffset = 6f - xOffset;
+		
+		//Maintains the button's original x pos, y based on amp, yMax, and xOffset. z pos stays constant
+		transform.position = new Vector3(transform.position.x, Mathf.Sin((Time.timeSinceLevelLoad + xOffset) * amp) * yMax + defaultYPos, transform.position.z);
+		transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, Mathf.Sin((Time.timeSinceLevelLoad + rotOffset) * ampR) * zMax); 
+
+		// tapped is true only on the frame after the release, and the state is reset so it cannot
+		// fire again without a new release.
+		if(up && over && Time.frameCount == frameOnUp+ 1){
+			up = false;
+			over = false;
+			tapped = true;
+		}
+		else{
+			tapped = false;
+		}
+
+		// Press shrinks the button toward minSize and release grows it toward maxSize. Both come
+		// from the inspector, and each step is scaleSpeed.
+		if(gettingSmaller){
+			if(this.gameObject.transform.localScale.x > minSize){
+				this.gameObject.transform.localScale -= new Vector3(scaleSpeed, scaleSpeed, 0f);
+			}else{
+				this.gameObject.transform.localScale = new Vector3(minSize,minSize, 1f);
+			}
+		}
+		if(gettingBigger){
+			if(this.gameObject.transform.localScale.x < maxSize){
+				this.gameObject.transform.localScale += new Vector3(scaleSpeed, scaleSpeed, 0f);
+			}else{
+				this.gameObject.transform.localScale = new Vector3(maxSize,maxSize, 1f);
+			}
+		}
+	}
+
+	void OnMouseDown(){
+			gettingSmaller = true;
+			gettingBigger = false;
+	}
+	/// <summary>
+	/// up and frameOnUp are set only when the release happens over the button.
+	/// </summary>
+	void OnMouseUp(){
+		if(over){
+			up = true;
+			frameOnUp = Time.frameCount;	
+		}
+		gettingBigger = true;
+		gettingSmaller = false;
+	}
+	void OnMouseOver(){
+		over = true;
+	}
+	void OnMouseExit(){
+		over = false;
+		up = false;
+	}
+}
