@@ -72,17 +72,17 @@ public class GameMusicScript : MonoBehaviour {
 			playButtonScript = playButton.GetComponent<PlayButtonScript>();
 			// The clip restarts only when it differs, so reloading the same track does not cut it
 			// off.
-			if(PlayerPrefs.GetString("music").Equals("A") && !AS.clip.Equals(A))
+			if(PlayerPrefs.GetString("music").Equals("A") && AS.clip != A)
 			{
 				AS.clip = A;
 				AS.Play ();
 			}
-			else if(PlayerPrefs.GetString("music").Equals("B") && !AS.clip.Equals(B))
+			else if(PlayerPrefs.GetString("music").Equals("B") && AS.clip != B)
 			{
 				AS.clip = B;
 				AS.Play ();
 			}
-			else if(PlayerPrefs.GetString("music").Equals("C") && !AS.clip.Equals(C))
+			else if(PlayerPrefs.GetString("music").Equals("C") && AS.clip != C)
 			{
 				AS.clip = C;
 				AS.Play ();

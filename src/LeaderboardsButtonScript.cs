@@ -22,9 +22,15 @@ public class LeaderboardsButtonScript : MonoBehaviour {
     public SpriteRenderer spriteRenderer;
     public BoxCollider boxCollider;
 	void Start () {
-        // Both stay disabled here, so the button can't be clicked until other code enables them.
+        // Both stay disabled until the local user has signed in to the platform.
         spriteRenderer.enabled = false;
         boxCollider.enabled = false;
+        Social.localUser.Authenticate((bool success) => {
+            if (success) {
+                spriteRenderer.enabled = true;
+                boxCollider.enabled = true;
+            }
+        });
 		defaultYPos = transform.position.y;
 		gettingSmaller = false;
 		gettingBigger = false;
