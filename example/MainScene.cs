@@ -10,23 +10,8 @@ public static partial class Scenes
     {
         Physics2D.gravity = new Vector2(9.81f, 0);
 
-        var camera = Make("Main Camera", 0, 0, -10);
-        var cam = Add<Camera>(camera, c => c.orthographicSize = 6.8f);
-        Add<ScreenScaler>(camera, s => s.camera = cam);
-        var checkIfDead = Add<CheckIfDead>(camera);
-        var enemyController = Add<EnemyController>(camera);
-        var enemySpawn = Add<EnemySpawn>(camera, s => { s.spawnRate = 1.48f; s.maxDistance = 1.2f; });
-        var colorChange = Add<ColorChange>(camera);
-        var zoom1 = Add<CameraZoom1>(camera);
-        Add<CameraZoom2>(camera, s => s.maxFontSize = 80);
-        var transformInGame = Add<CameraTransformInGame>(camera, s => s.camera = cam);
-        var achievements = Add<AcheivementsScript>(camera, s => s.camera = camera);
-        var replay = Add<ReplayScript>(camera);
-        Add<MenuMusicController>(camera, s => s.camera = camera);
-        var gameMusicController = Add<GameMusicController>(camera);
-        // Disabled: a press while dead would restart in place before MenuButton or ReplayButton could be tapped.
-        var reset = Add<ResetScript>(camera, s => s.enabled = false);
-
+        // The ships come first: the wave's one-frame spin signal, set by the camera's EnemyController
+        // and cleared by PlayerController.Update, then reaches StarSpeedup and the ships' next FixedUpdate.
         var deadParticles = GameObject.Asset("dead particles");
         Add<ParticleSystem>(deadParticles, p => p.duration = 1.5f);
         Add<DeadParticleDestroy>(deadParticles);
@@ -45,6 +30,23 @@ public static partial class Scenes
             for (int k = 0; k < 4; k++)
                 exhaust[i, k] = Add<ParticleSystem>(Make(name + " " + kinds[k] + " particles", ship.transform.position.x, -3.6f, -3));
         }
+        var camera = Make("Main Camera", 0, 0, -10);
+        var cam = Add<Camera>(camera, c => c.orthographicSize = 6.8f);
+        Add<ScreenScaler>(camera, s => s.camera = cam);
+        var checkIfDead = Add<CheckIfDead>(camera);
+        var enemyController = Add<EnemyController>(camera);
+        var enemySpawn = Add<EnemySpawn>(camera, s => { s.spawnRate = 1.48f; s.maxDistance = 1.2f; });
+        var colorChange = Add<ColorChange>(camera);
+        var zoom1 = Add<CameraZoom1>(camera);
+        Add<CameraZoom2>(camera, s => s.maxFontSize = 80);
+        var transformInGame = Add<CameraTransformInGame>(camera, s => s.camera = cam);
+        var achievements = Add<AcheivementsScript>(camera, s => s.camera = camera);
+        var replay = Add<ReplayScript>(camera);
+        Add<MenuMusicController>(camera, s => s.camera = camera);
+        var gameMusicController = Add<GameMusicController>(camera);
+        // Disabled: a press while dead would restart in place before MenuButton or ReplayButton could be tapped.
+        var reset = Add<ResetScript>(camera, s => s.enabled = false);
+
         for (int i = 0; i < 2; i++)
         {
             var particles = Make("Character" + (i + 1) + " exhaust", ships[i].transform.position.x, -3.6f, -3);

@@ -43,7 +43,7 @@ public abstract class GameTest : IDisposable
     {
         PlayerPrefs.SetString("firstPlay", "false");
         Start();
-        Run("wait 360");
+        Run("wait 361");
         Assert.Equal("Main", Engine.level);
     }
 
