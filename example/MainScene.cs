@@ -115,7 +115,7 @@ public static partial class Scenes
         {
             var wall = walls[i] = Make(i == 0 ? "left wall" : "right wall", i == 0 ? -4.5f : 4.5f, 0, -2);
             wall.tag = "Enemy";
-            Add<BoxCollider2D>(wall, b => b.size = new Vector2(3, 20));
+            Add<BoxCollider2D>(wall, b => b.size = new Vector2(2, 20));
             Add<SpriteRenderer>(wall);
             Add<WallMove>(wall);
         }

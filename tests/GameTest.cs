@@ -54,11 +54,23 @@ public abstract class GameTest : IDisposable
         Run("tap Play Button");
     }
 
-    /// <summary>Holds the touch until the left ship hits its wall's spikes.</summary>
-    protected void DieOnWall()
+    /// <summary>Holds the touch until the ships hit their walls' spikes; returns the host calls.</summary>
+    protected List<string> DieOnWall()
     {
-        Run("hold 200");
+        var log = Run("press background");
+        for (int i = 0; i < 200 && !Find<CheckIfDead>("Main Camera").isDead; i++) log.AddRange(Run("wait 1"));
+        log.AddRange(Run("release"));
         Assert.True(Find<CheckIfDead>("Main Camera").isDead);
+        return log;
+    }
+
+    /// <summary>Flies as a player would: holds while the left ship is right of x -0.7, else lets go,
+    /// which keeps both ships clear of the centre and the walls.</summary>
+    protected List<string> Hover(int frames)
+    {
+        var log = new List<string>();
+        for (int i = 0; i < frames; i++) log.AddRange(Run(At("Character1").position.x > -0.7f ? "press background" : "release"));
+        return log;
     }
 
     protected static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
