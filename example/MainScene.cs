@@ -60,7 +60,7 @@ public static partial class Scenes
         }
 
         var playButton = Button("Play Button", 0, 0.5f, 0.5f);
-        var play = Add<PlayButtonScript>(playButton, s => { s.scaleSpeed = 0.02f; s.maxSize = 0.5f; s.minSize = 0.4f; });
+        Add<PlayButtonScript>(playButton, s => { s.scaleSpeed = 0.02f; s.maxSize = 0.5f; s.minSize = 0.4f; });
         var aboutButton = Button("AboutButton", 1.5f, -1.2f, 0.3f);
         Add<AboutButtonScript>(aboutButton, s => { s.scaleSpeed = 0.01f; s.maxSize = 0.3f; s.minSize = 0.25f; });
         var helpButton = Button("HelpButton", -1.5f, -1.2f, 0.3f);

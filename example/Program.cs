@@ -93,7 +93,7 @@ public class Host
             line += $", particles rate {particles.emissionRate:0.##} colour {particles.startColor} speed {particles.playbackSpeed:0.##}";
         var audio = go.GetComponent<AudioSource>();
         if (audio != null)
-            line += $", sound {audio.clip?.name ?? "(none)"} volume {audio.volume:0.##}{(audio.mute ? " muted" : "")}";
+            line += $", sound {audio.clip?.name ?? "(none)"}{(audio.isPlaying ? " playing" : "")} volume {audio.volume:0.##}{(audio.mute ? " muted" : "")}";
         return line;
     }
 }

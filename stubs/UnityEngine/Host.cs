@@ -51,13 +51,10 @@ namespace UnityEngine
 
         public class LocalUser
         {
-            public bool authenticated { get; private set; }
-
             public void Authenticate(Action<bool> callback)
             {
-                authenticated = SignInSucceeds;
-                Engine.Log(authenticated ? "local user signed in" : "local user sign-in failed");
-                callback(authenticated);
+                Engine.Log(SignInSucceeds ? "local user signed in" : "local user sign-in failed");
+                callback(SignInSucceeds);
             }
         }
     }

@@ -73,7 +73,6 @@ namespace UnityEngine
         /// <summary>A game object kept outside the scene, such as a prefab for Instantiate.</summary>
         public static GameObject Asset(string name) => new GameObject(name, false);
 
-        public bool activeSelf => active;
         public void SetActive(bool value) => active = value;
 
         public T AddComponent<T>() where T : Component, new()
@@ -113,11 +112,14 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
-        /// <summary>A field-by-field copy on another game object, for Instantiate.</summary>
-        internal virtual Component CloneFor(GameObject owner)
+        /// <summary>A field-by-field copy on another game object, with materials of its own, for Instantiate.</summary>
+        internal Component CloneFor(GameObject owner)
         {
             var clone = (Component)MemberwiseClone();
+            foreach (var field in GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+                if (field.GetValue(clone) is Material material) field.SetValue(clone, material.Copy());
             clone.gameObject = owner;
+            if (clone is MonoBehaviour script) script.started = false;
             owner.components.Add(clone);
             return clone;
         }

@@ -22,13 +22,6 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public Material material = new Material();
-
-        internal override Component CloneFor(GameObject owner)
-        {
-            var clone = (Renderer)base.CloneFor(owner);
-            clone.material = material.Copy();
-            return clone;
-        }
     }
 
     public class SpriteRenderer : Renderer
@@ -36,7 +29,7 @@ namespace UnityEngine
         public Sprite sprite;
     }
 
-    public enum ParticleSystemRenderMode { Billboard, Stretch, HorizontalBillboard, VerticalBillboard, Mesh }
+    public enum ParticleSystemRenderMode { Billboard, Stretch }
 
     public class ParticleSystemRenderer : Renderer
     {
@@ -65,13 +58,6 @@ namespace UnityEngine
         public Color color = new Color(1, 1, 1, 1);
         public int fontSize;
         public Material material = new Material();
-
-        internal override Component CloneFor(GameObject owner)
-        {
-            var clone = (GUIText)base.CloneFor(owner);
-            clone.material = material.Copy();
-            return clone;
-        }
     }
 
     public class GUITexture : Behaviour
