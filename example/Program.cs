@@ -84,7 +84,7 @@ public class Host
         string line = $"{go.name}: at {t.position} scale {t.localScale} tilt {t.eulerAngles.z:0.##}";
         var renderer = go.GetComponent<Renderer>();
         if (renderer is SpriteRenderer sprite && sprite.sprite != null) line += $", sprite {sprite.sprite.name}";
-        if (renderer != null) line += $", alpha {renderer.material.color.a:0.##}{(renderer.enabled ? "" : " (hidden)")}";
+        if (renderer != null) line += $", colour {renderer.material.color}{(renderer.enabled ? "" : " (hidden)")}";
         var text = go.GetComponent<GUIText>();
         if (text != null)
             line += $", text \"{text.text.Replace("\n", " / ")}\" alpha {text.color.a:0.##}/{text.material.color.a:0.##} size {text.fontSize}";
