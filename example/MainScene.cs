@@ -62,11 +62,11 @@ public static partial class Scenes
         var playButton = Button("Play Button", 0, 0.5f, 0.5f);
         Add<PlayButtonScript>(playButton, s => { s.scaleSpeed = 0.02f; s.maxSize = 0.5f; s.minSize = 0.4f; });
         var aboutButton = Button("AboutButton", 1.5f, -1.2f, 0.3f);
-        Add<AboutButtonScript>(aboutButton, s => { s.scaleSpeed = 0.01f; s.maxSize = 0.3f; s.minSize = 0.25f; });
+        Add<AboutButtonScript>(aboutButton, Sized);
         var helpButton = Button("HelpButton", -1.5f, -1.2f, 0.3f);
-        Add<HelpButtonScript>(helpButton, s => { s.scaleSpeed = 0.01f; s.maxSize = 0.3f; s.minSize = 0.25f; });
+        Add<HelpButtonScript>(helpButton, Sized);
         var optionsButton = Button("OptionsButton", 1.5f, -2.2f, 0.3f);
-        Add<OptionsButtonScript>(optionsButton, s => { s.scaleSpeed = 0.01f; s.maxSize = 0.3f; s.minSize = 0.25f; });
+        Add<OptionsButtonScript>(optionsButton, Sized);
         var leaderboardsButton = Button("LeaderboardsButton", -1.5f, -2.2f, 0.3f);
         Add<LeaderboardsButtonScript>(leaderboardsButton, s =>
         {
@@ -90,7 +90,7 @@ public static partial class Scenes
         Add<BoxCollider2D>(centreZone, b => { b.isTrigger = true; b.size = new Vector2(0.3f, 1); });
         Add<ShipTrigger>(centreZone);
         Add<BonusPoints>(Text("bonus text", 0.5f, 0.3f, "+0"), s => s.shipTriggerObject = centreZone);
-        var fadePlane = FadePlane(1);
+        var fadePlane = FadePlane();
         Add<FadeScript>(fadePlane, s => s.camera = camera);
         var flash = Make("death flash", 0, 0, 4, 20);
         Add<SpriteRenderer>(flash);

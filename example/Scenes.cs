@@ -56,15 +56,23 @@ public static partial class Scenes
         return go;
     }
 
-    static GameObject FadePlane(float alpha)
+    static GameObject FadePlane()
     {
         var plane = Make("Fade Plane", 0, 0, -8, 20);
-        Add<SpriteRenderer>(plane, r => r.material.color = new Color(0, 0, 0, alpha));
+        Add<SpriteRenderer>(plane, r => r.material.color = new Color(0, 0, 0, 1));
         return plane;
     }
 
+    /// <summary>Press and release sizes for a button at scale 0.3.</summary>
+    static void Sized(dynamic button)
+    {
+        button.scaleSpeed = 0.01f;
+        button.maxSize = 0.3f;
+        button.minSize = 0.25f;
+    }
+
     static void BackButton() =>
-        Add<BackButtonScript>(Button("BackButton", 0, -4.5f, 0.3f), s => { s.scaleSpeed = 0.01f; s.maxSize = 0.3f; s.minSize = 0.25f; });
+        Add<BackButtonScript>(Button("BackButton", 0, -4.5f, 0.3f), Sized);
 
     static void PreIntro()
     {
@@ -85,21 +93,21 @@ public static partial class Scenes
 
     static void HelpFirstPlay()
     {
-        Add<FadeScriptAbout>(FadePlane(1));
+        Add<FadeScriptAbout>(FadePlane());
         BackButton();
         Add<HelpParagraphScript2>(Text("help text", 0.5f, 0.7f));
     }
 
     static void Help()
     {
-        Add<FadeScriptAbout>(FadePlane(1));
+        Add<FadeScriptAbout>(FadePlane());
         BackButton();
         Add<HelpParagraphScript>(Make("help text"), s => s.theStyle = new GUIStyle());
     }
 
     static void About()
     {
-        Add<FadeScriptAbout>(FadePlane(1));
+        Add<FadeScriptAbout>(FadePlane());
         BackButton();
         Add<FontFadeScript>(Text("credit text", 0.5f, 0.8f, "Credits"));
         string[] entries = { "TelroLorLink", "EvneliaObtenexLink", "EvtetixMelvizoLink", "TalravioGardetiaLink" };
@@ -119,10 +127,10 @@ public static partial class Scenes
 
     static void Options()
     {
-        Add<FadeScriptAbout>(FadePlane(1));
+        Add<FadeScriptAbout>(FadePlane());
         BackButton();
-        Add<MusicOptionScript_new>(Button("Music Switch", 1, 3.5f, 0.3f), s => { s.scaleSpeed = 0.01f; s.maxSize = 0.3f; s.minSize = 0.25f; });
-        Add<SFXOptionScript_new>(Button("SFX Switch", 1, 2.5f, 0.3f), s => { s.scaleSpeed = 0.01f; s.maxSize = 0.3f; s.minSize = 0.25f; });
+        Add<MusicOptionScript_new>(Button("Music Switch", 1, 3.5f, 0.3f), Sized);
+        Add<SFXOptionScript_new>(Button("SFX Switch", 1, 2.5f, 0.3f), Sized);
         Add<MusicFloatScript>(Button("Music Label", -1, 3.5f, 0.3f));
         Add<SFXFloatScript>(Button("SFX Label", -1, 2.5f, 0.3f));
         GameObject a = Button("A", -1.5f, 1.2f, 0.3f), b = Button("B", -0.5f, 1.2f, 0.3f),
@@ -138,10 +146,10 @@ public static partial class Scenes
         Add<SummerThemeScript>(summer, s => { s.classicTheme = classic; s.popTheme = pop; s.dawnTheme = dawn; s.snowTheme = snow; });
         Add<DawnThemeScript>(dawn, s => { s.classicTheme = classic; s.popTheme = pop; s.summerTheme = summer; s.snowTheme = snow; });
         Add<SnowThemeScript>(snow, s => { s.classicTheme = classic; s.popTheme = pop; s.summerTheme = summer; s.dawnTheme = dawn; });
-        Add<GetSoundtrackScript>(Button("Get Soundtrack", 0, -1.2f, 0.3f), s => { s.scaleSpeed = 0.01f; s.maxSize = 0.3f; s.minSize = 0.25f; });
-        Add<RemoveAdsButtonScript>(Button("Remove Ads", -1, -2.4f, 0.3f), s => { s.scaleSpeed = 0.01f; s.maxSize = 0.3f; s.minSize = 0.25f; });
-        Add<RestoreButtonScript>(Button("Restore", 1, -2.4f, 0.3f), s => { s.scaleSpeed = 0.01f; s.maxSize = 0.3f; s.minSize = 0.25f; });
-        Add<RateButtonScript>(Button("Rate", 0, -3.4f, 0.3f), s => { s.scaleSpeed = 0.01f; s.maxSize = 0.3f; s.minSize = 0.25f; });
+        Add<GetSoundtrackScript>(Button("Get Soundtrack", 0, -1.2f, 0.3f), Sized);
+        Add<RemoveAdsButtonScript>(Button("Remove Ads", -1, -2.4f, 0.3f), Sized);
+        Add<RestoreButtonScript>(Button("Restore", 1, -2.4f, 0.3f), Sized);
+        Add<RateButtonScript>(Button("Rate", 0, -3.4f, 0.3f), Sized);
         Add<UnlockTextScript>(Text("unlock text", 0.5f, 0.25f, "Remove ads to unlock every theme"));
     }
 }
