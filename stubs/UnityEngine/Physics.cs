@@ -92,10 +92,8 @@ namespace UnityEngine
         static void Contact(BoxCollider2D a, BoxCollider2D b, string message)
         {
             bool trigger = message != "OnCollisionEnter2D";
-            foreach (var script in a.gameObject.Components<MonoBehaviour>())
-                Engine.Send(script, message, trigger ? b : new Collision2D { gameObject = b.gameObject });
-            foreach (var script in b.gameObject.Components<MonoBehaviour>())
-                Engine.Send(script, message, trigger ? a : new Collision2D { gameObject = a.gameObject });
+            a.gameObject.SendMessage(message, trigger ? b : new Collision2D { gameObject = b.gameObject });
+            b.gameObject.SendMessage(message, trigger ? a : new Collision2D { gameObject = a.gameObject });
         }
     }
 }
