@@ -12,6 +12,7 @@ public class GameMusicScript : MonoBehaviour {
 	public AudioClip A;
 	public AudioClip B;
 	public AudioClip C;
+	private static GameObject keptMusic;
 	// Use this for initialization
 	void Start () {
 		AS = gameObject.GetComponent<AudioSource>();
@@ -36,12 +37,14 @@ public class GameMusicScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only the object registered as "GameplayMusic" survives; a second copy from a reloaded scene
-	/// destroys itself so tracks never overlap.
+	/// Only the first gameplay music object survives; a second copy from a reloaded scene destroys
+	/// itself so tracks never overlap.
 	/// </summary>
 	void Awake()
 	{
-		musicObject = GameObject.Find("GameplayMusic");
+		if (keptMusic == null)
+			keptMusic = gameObject;
+		musicObject = keptMusic;
 		if (gameObject != musicObject)
 		{
 			Destroy(gameObject);

@@ -3,12 +3,15 @@ using UnityEngine;
 public class MenuMusicScript : MonoBehaviour
 {
     public GameObject musicObject;
+    private static GameObject keptMusic;
 
     private void Awake()
     {
         // Persistent background music between scenes
-        musicObject = GameObject.Find("Main Menu Music");
-        // Only the object named "Main Menu Music" survives; any other copy destroys itself.
+        if(keptMusic == null)
+            keptMusic = gameObject;
+        musicObject = keptMusic;
+        // Only the first music object survives; a copy from a reloaded scene destroys itself.
         if(gameObject != musicObject)
         {
             Destroy(gameObject);

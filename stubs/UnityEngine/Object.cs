@@ -47,6 +47,16 @@ namespace UnityEngine
         }
 
         public override string ToString() => name;
+
+        /// <summary>As in the engine, an object that has left the scene (destroyed, dropped by a level
+        /// load, or from an earlier launch), or a component of one, equals null.</summary>
+        public static bool operator ==(Object a, Object b) => ReferenceEquals(a, b) || (a is null ? b.Gone : b is null && a.Gone);
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public override bool Equals(object other) => base.Equals(other);
+        public override int GetHashCode() => base.GetHashCode();
+
+        bool Gone => this is GameObject go ? go.inScene && !Engine.objects.Contains(go)
+            : this is Component c && (c.gameObject.Gone || !c.gameObject.components.Contains(c));
     }
 
     public class GameObject : Object
