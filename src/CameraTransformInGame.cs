@@ -76,9 +76,9 @@ public class CameraTransformInGame : MonoBehaviour {
 		if (checkIfDead.isDead) {
 			if (transform.eulerAngles.z > 0) {
 				if (transform.eulerAngles.z > 0 && transform.eulerAngles.z < 300) {
-					transform.eulerAngles -= new Vector3(transform.eulerAngles.x,transform.eulerAngles.y,0.03f);
+					transform.eulerAngles -= new Vector3(0,0,0.03f);
 				} else if (transform.eulerAngles.z > 300) {
-					transform.eulerAngles += new Vector3(transform.eulerAngles.x,transform.eulerAngles.y,0.03f);
+					transform.eulerAngles += new Vector3(0,0,0.03f);
 				}
 			}
 		}

@@ -35,11 +35,11 @@ public class HighScoreScript : MonoBehaviour {
 			// The record is stored every frame the score exceeds it, but flushed to disk only once
 			// after death.
 			PlayerPrefs.SetInt("highScore", scoreScript.score);
-			if(checkIfDead.isDead == true && saveGame == true)
-			{
-				PlayerPrefs.Save();
-				saveGame = false;
-			}
+		}
+		if(newBest == true && checkIfDead.isDead == true && saveGame == true)
+		{
+			PlayerPrefs.Save();
+			saveGame = false;
 		}
 		if(newBest == true)
 		{

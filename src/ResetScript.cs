@@ -52,12 +52,12 @@ public class ResetScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // wasReset holds from a reset until this script's next Update, so other scripts see it for
+        // one frame.
+        wasReset = false;
         if (checkIfDead.isDead == true && Input.GetButton("Fire1"))
         {
             Reset();
-            // wasReset is true only during the Reset call, because it is cleared straight away on
-            // the same frame.
-            wasReset = false;
         }
     }
 

@@ -33,9 +33,8 @@ public class UnlockTextScript : MonoBehaviour {
 			GetComponent<GUIText>().material.color -= new Color(0,0,0,0.02f);
 		}
 		
-		// This checks GUIText.color but changes material.color, so the two alpha values are
-		// separate.
-		if(GetComponent<GUIText>().color.a > 0 && PlayerPrefs.GetString("removeAds") == "true")
+		// Fades out while ads are removed, until the text is clear.
+		if(GetComponent<GUIText>().material.color.a > 0 && PlayerPrefs.GetString("removeAds") == "true")
 		{
 			GetComponent<GUIText>().material.color -= new Color(0,0,0,0.02f);
 		}
