@@ -98,5 +98,6 @@ public class ResetScript : MonoBehaviour
         //scoring
         scoreScript.timer = 0.0f;
         scoreScript.score = 0;
+        scoreScript.extraPoints = 0.0f;
     }
 }

@@ -54,6 +54,7 @@ public class ReplacedPartsTests : GameTest
     {
         StartGame();
         Find<EnemyController>("Main Camera").waveNum = 3;
+        Find<Score>("Score").extraPoints = 5;
         DieOnWall();
         Find<ResetScript>("Main Camera").enabled = true;
         Run("wait 5");
@@ -62,6 +63,7 @@ public class ReplacedPartsTests : GameTest
         Assert.False(Find<PlayerController>("Character1").dead);
         Assert.Equal(1, Find<EnemyController>("Main Camera").waveNum);
         Assert.True(Find<Score>("Score").timer < 0.1f);
+        Assert.Equal(0, Find<Score>("Score").score);
         Assert.Equal(-0.5f, At("Character1").position.x, 1);
     }
 
