@@ -20,9 +20,9 @@ public class MenuMusicController : MonoBehaviour
         camera = GameObject.Find("Main Camera");
         // Start assumes objects named "Main Camera" and "Play Button" exist in the scene; a
         // missing one leaves these references null.
-        checkIfDead = (CheckIfDead) camera.GetComponent(typeof(CheckIfDead));
+        checkIfDead = camera.GetComponent<CheckIfDead>();
         playButton = GameObject.Find("Play Button");
-        playButtonScript = (PlayButtonScript) playButton.GetComponent(typeof(PlayButtonScript));
+        playButtonScript = playButton.GetComponent<PlayButtonScript>();
     }
 
     /// <summary>

@@ -147,7 +147,7 @@ public class PlayerController : MonoBehaviour {
         }
 
         //ship rotation
-        if ((enemyController.spin == false))
+        if (enemyController.spin == false)
         {
             // Tilt follows horizontal speed; for example a velocity of 2 gives a rotation of -11
             // degrees.

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using System;
-
 public class ScreenScaler : MonoBehaviour
 {
     //variable for camera controlling the size of the orthographic projection
@@ -23,7 +21,7 @@ public class ScreenScaler : MonoBehaviour
     void Start()
     {
         //pixel / pixel
-        screenRatio = (float)System.Convert.ToDouble(Screen.height * 1.0f / Screen.width);
+        screenRatio = Screen.height * 1.0f / Screen.width;
         
         //enforcing a minimum ratio of 1.7f, otherwise game is less playable
         if (screenRatio < 1.7f)

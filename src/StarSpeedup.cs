@@ -27,7 +27,7 @@ public class StarSpeedup : MonoBehaviour {
         particleSize = GetComponent<ParticleSystem>().startSize;
 
         // Get the ParticleSystemRenderer
-        psr = gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().GetComponent<ParticleSystemRenderer>();
+        psr = GetComponent<ParticleSystemRenderer>();
 
 
     }

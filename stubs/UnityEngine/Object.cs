@@ -93,9 +93,7 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
-
-        public Component GetComponent(Type type) => components.Find(c => type.IsInstanceOfType(c));
+        public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
 
         internal IEnumerable<T> Components<T>() where T : Component
         {
@@ -120,7 +118,6 @@ namespace UnityEngine
         public string tag => gameObject.tag;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
         /// <summary>A field-by-field copy on another game object, with materials of its own, for Instantiate.</summary>
         internal Component CloneFor(GameObject owner)
