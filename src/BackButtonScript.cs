@@ -36,15 +36,15 @@ public class BackButtonScript : MonoBehaviour {
 	}
 
 	void Update () {
-		float yTHOffset = 1;
-		float yTD = 0.1f;
+		float bounceSpeed = 1;
+		float bounceHeight = 0.1f;
 		float offset = 0; 
 		float frequency = 1;
 		float rotationDegrees = 3.5f;
 		float rotOffset = 6 - offset / 2;
 
 		// Bobs 0.1 units above and below the starting height, one cycle every 2π seconds.
-		transform.position = new Vector3(transform.position.x, Mathf.Sin((Time.timeSinceLevelLoad + offset) * yTHOffset) * yTD + defaultYPos, transform.position.z);
+		transform.position = new Vector3(transform.position.x, Mathf.Sin((Time.timeSinceLevelLoad + offset) * bounceSpeed) * bounceHeight + defaultYPos, transform.position.z);
 		transform.eulerAngles = new Vector3(transform.eulerAngles.x,transform.eulerAngles.y,Mathf.Sin((Time.timeSinceLevelLoad + rotOffset) * frequency) * rotationDegrees);
 
 		// A tap needs a release while the pointer is still over the button; leaving the button

@@ -75,16 +75,16 @@ public class PlayButtonScript : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 
-        float xAmp = 1;
-        float yAmp = 0.1f;
-        float xSpeed = 1.5f;
-        float ySpeed = 1;
-        // With xSpeed 1.5 this is 4.5, so the tilt wave runs out of phase with the bob wave.
-        float xOffset = 6 - xSpeed;
-        float yOffset = 1.5f;
+        float bounceSpeed = 1;
+        float bounceHeight = 0.1f;
+        float wavePos = 1.5f;
+        float rotSpeed = 1;
+        // With wavePos 1.5 this is 4.5, so the tilt wave runs out of phase with the bob wave.
+        float wavePos2 = 6 - wavePos;
+        float rotHeight = 1.5f;
         // Bobs up to 0.1 units above and below the Y position captured in Start.
-        transform.position = new Vector3(transform.position.x, Mathf.Sin((Time.timeSinceLevelLoad + xSpeed) * xAmp) * yAmp + defaultYPos, transform.position.z);
-        transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, Mathf.Sin((Time.timeSinceLevelLoad + xOffset) * ySpeed) * yOffset);
+        transform.position = new Vector3(transform.position.x, Mathf.Sin((Time.timeSinceLevelLoad + wavePos) * bounceSpeed) * bounceHeight + defaultYPos, transform.position.z);
+        transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, Mathf.Sin((Time.timeSinceLevelLoad + wavePos2) * rotSpeed) * rotHeight);
 
         // A play only counts when the release happened while the pointer was still over the
         // button, so dragging off cancels the press.

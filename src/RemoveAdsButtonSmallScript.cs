@@ -61,14 +61,14 @@ public class RemoveAdsButtonSmallScript : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 
-        float xAmp = 1;
-        float yAmp = 0.1f;
-        float xSpeed = 2f;
-        float ySpeed = 1;
-        float xOffset = 6 - xSpeed;
-        float yOffset = 3f;
-        transform.position = new Vector3(transform.position.x, Mathf.Sin((Time.timeSinceLevelLoad + xSpeed) * xAmp) * yAmp + defaultYPos, transform.position.z);
-        transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, Mathf.Sin((Time.timeSinceLevelLoad + xOffset) * ySpeed) * yOffset);
+        float bounceSpeed = 1;
+        float bounceHeight = 0.1f;
+        float wavePos = 2f;
+        float rotSpeed = 1;
+        float wavePos2 = 6 - wavePos;
+        float rotHeight = 3f;
+        transform.position = new Vector3(transform.position.x, Mathf.Sin((Time.timeSinceLevelLoad + wavePos) * bounceSpeed) * bounceHeight + defaultYPos, transform.position.z);
+        transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, Mathf.Sin((Time.timeSinceLevelLoad + wavePos2) * rotSpeed) * rotHeight);
 
         //scale up and down
         if (checkIfDead.isDead == false)
