@@ -71,6 +71,8 @@ public class ThemeChangeScript : MonoBehaviour
 		// getting player prefs and changing colors based on theme pref
 		// ------------------------------------------------------------------------------
 
+		// With no pref saved, or a name matching none of these branches, nothing is recoloured
+		// and scene colours stay.
 		if(PlayerPrefs.GetString("theme") == "classic") {
 			//classic theme colors
 			character1.GetComponent<Renderer>().material.color = classic1;
@@ -137,8 +139,6 @@ public class ThemeChangeScript : MonoBehaviour
 			character1_smokeParicles.GetComponent<ParticleSystem>().startColor = snow1;
 			character1_hotParticles.GetComponent<ParticleSystem>().startColor = snow1;
 			
-			// With no pref saved, or a name matching none of these branches, nothing is recoloured
-			// and scene colours stay.
 			character2.GetComponent<Renderer>().material.color = pop2;
 			character2_smokeParicles.GetComponent<ParticleSystem>().startColor = snow2;
 			character2_hotParticles.GetComponent<ParticleSystem>().startColor = snow2;
